@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+[Serializable]
+public class Level3_Unlocker : MonoBehaviour
+{
+    public Level3_Unlocker()
+    {
+    }
+
+    /// <summary>
+    /// Stores 3 under "SavedLevel3". The menu's branches for this value have no effect yet.
+    /// </summary>
+    public virtual IEnumerator OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            PlayerPrefs.SetInt("SavedLevel3", 3);
+            Debug.Log("SavedLevel = 3");
+            yield return new WaitForSeconds(2);
+            Application.LoadLevel("MainMenu");
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
