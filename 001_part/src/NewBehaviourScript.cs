@@ -1,6 +1,8 @@
 using UnityEngine;
 public partial class NewBehaviourScript : MonoBehaviour
 {
+    public Texture selectionLevelBG;
+
     void OnGUI()
     {
        
