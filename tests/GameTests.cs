@@ -39,6 +39,8 @@ public class GameTests
         PlayerPrefs.SetInt("SavedLevel1", 1);
         PlayerPrefs.SetInt("SavedLevel2", 2);
         Assert.Contains("shown: level1Unlocked level2Unlocked level3Unlocked level4Locked", Play("\n"));
+        PlayerPrefs.SetInt("SavedLevel3", 3);
+        Assert.Contains("shown: level1Unlocked level2Unlocked level3Unlocked level4Unlocked", Play("\n"));
     }
 
     [Fact]

@@ -10,7 +10,7 @@ public class Level3_Unlocker : MonoBehaviour
     }
 
     /// <summary>
-    /// Stores 3 under "SavedLevel3". The menu's branches for this value have no effect yet.
+    /// Stores 3 under "SavedLevel3". The menu unlocks level four when it reads exactly 3.
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {

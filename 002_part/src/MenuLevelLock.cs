@@ -85,9 +85,15 @@ public class MenuLevelLock : MonoBehaviour
         }
         if (levelReached3 == 3)
         {
+            level4Unlocked.enabled = true;
+            level4Locked.enabled = false;
+            level4Collider.active = true;
         }
         else if (levelReached3 == 0)
         {
+            level4Unlocked.enabled = false;
+            level4Locked.enabled = true;
+            level4Collider.active = false;
         }
         if (Input.GetMouseButtonDown(0))
         {
@@ -124,7 +130,7 @@ public class MenuLevelLock : MonoBehaviour
                 }
                 if (hit.collider.name == "Level6Collider")
                 {
-                    Debug.LogError("level5");
+                    Debug.LogError("level6");
                 }
             }
         }
