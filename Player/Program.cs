@@ -83,7 +83,7 @@ public static class Program
         Physics.colliders.Clear();
         if (index == 0)
         {
-            scripts.Add(new NewBehaviourScript { selectionLevelBG = new Texture { name = "selectionLevelBG" } });
+            scripts.Add(new LevelSelectBackground { selectionLevelBG = new Texture { name = "selectionLevelBG" } });
             var menu = new MenuLevelLock();
             for (int level = 1; level <= 6; level++)
             {

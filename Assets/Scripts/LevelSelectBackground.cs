@@ -1,5 +1,5 @@
 using UnityEngine;
-public partial class NewBehaviourScript : MonoBehaviour
+public partial class LevelSelectBackground : MonoBehaviour
 {
     public Texture selectionLevelBG;
 
