@@ -100,7 +100,7 @@ public class MenuLevelLock : MonoBehaviour
             Ray castPoint = Camera.main.ScreenPointToRay (Input.mousePosition);
             RaycastHit hit;
             // Only colliders within 20 units of the camera register a click.
-            if (Physics.Raycast(castPoint, out hit, (float)20))
+            if (Physics.Raycast(castPoint, out hit, 20))
             {
                 // The checks match the collider's GameObject name exactly. Levels one and two load
                 // by build index, later ones by scene name.
