@@ -5,10 +5,6 @@ using UnityEngine;
 [Serializable]
 public class Level1_Unlocker : MonoBehaviour
 {
-    public Level1_Unlocker()
-    {
-    }
-
     /// <summary>
     /// A coroutine, so the save is written at once and the scene change waits two seconds.
     /// Non-player triggers are ignored.

@@ -5,10 +5,6 @@ using UnityEngine;
 [Serializable]
 public class Level2_Unlocker : MonoBehaviour
 {
-    public Level2_Unlocker()
-    {
-    }
-
     /// <summary>
     /// Stores 2, not 1, under "SavedLevel2". The menu unlocks level three only when it reads
     /// exactly 2.

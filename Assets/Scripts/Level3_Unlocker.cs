@@ -5,10 +5,6 @@ using UnityEngine;
 [Serializable]
 public class Level3_Unlocker : MonoBehaviour
 {
-    public Level3_Unlocker()
-    {
-    }
-
     /// <summary>
     /// Stores 3 under "SavedLevel3". The menu unlocks level four when it reads exactly 3.
     /// </summary>

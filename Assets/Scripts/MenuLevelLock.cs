@@ -44,10 +44,6 @@ public class MenuLevelLock : MonoBehaviour
     public int levelReached5;
     public int levelReached6;
 
-    public MenuLevelLock()
-    {
-    }
-
     public virtual void Update()
     {
         // Level one is always shown unlocked. Finishing it (value 1) unlocks level two.
